@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object): a plain object with a name. There are no scene
-// loads here, so every object is kept; Destroy removes a component from its object, or an object from
-// those that GameObject.Find sees.
+// loads here, so every object is kept; Destroy removes a component from its object (components are
+// all that the callers destroy).
 namespace UnityEngine
 {
     public class Object
@@ -9,15 +9,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is Component)
-            {
-                Component component = (Component)obj;
-                component.gameObject.RemoveComponent(component);
-            }
-            else if (obj is GameObject)
-            {
-                GameObject.all.Remove((GameObject)obj);
-            }
+            Component component = (Component)obj;
+            component.gameObject.RemoveComponent(component);
         }
 
         public static void DontDestroyOnLoad(Object target)
