@@ -925,9 +925,7 @@ namespace Game_Platform
             dict.Add(7, "XY");
             dict.Add(8, "TB");				//同步推
             dict.Add(9, "BD");				//91
-            // EXCHANGE_RATE is 10, so this entry is the key for id 10. Changing the constant would
-            // move this entry in every table that uses it.
-            dict.Add(EXCHANGE_RATE, "KY");				//快用
+            dict.Add(10, "KY");				//快用
             dict.Add(11, "HM");
             dict.Add(12, "I4");				//爱思
             dict.Add(13, "IT");				//Itools
@@ -1015,7 +1013,7 @@ namespace Game_Platform
             dict.Add(7, "com.draralix.ylws.xy");
             dict.Add(8, "com.tongbu.draralix.ylws");
             dict.Add(9, "com.draralix.ylws.91.baidu");
-            dict.Add(EXCHANGE_RATE, "com.draralix.ylwskuaiyong");
+            dict.Add(10, "com.draralix.ylwskuaiyong");
             dict.Add(11, "com.draralix.ylwshaima");
             dict.Add(12, "com.draralix.ylws.i4");
             dict.Add(13, "com.draralix.ylws.sky");
@@ -1094,7 +1092,7 @@ namespace Game_Platform
             dict.Add(7, "XY");
             dict.Add(8, "tongbutui");		//同步推
             dict.Add(9, "baidu91");			//91
-            dict.Add(EXCHANGE_RATE, "kuaiyong");			//快用
+            dict.Add(10, "kuaiyong");			//快用
             dict.Add(11, "haima");
             dict.Add(12, "i4");				//爱思
             dict.Add(13, "itools");			//Itools
@@ -1234,7 +1232,7 @@ namespace Game_Platform
             dict.Add(7, "YOUR_WX_APPID_7");
             dict.Add(8, "YOUR_WX_APPID_8");
             dict.Add(9, "YOUR_WX_APPID_9");
-            dict.Add(EXCHANGE_RATE, "YOUR_WX_APPID_10");
+            dict.Add(10, "YOUR_WX_APPID_10");
             dict.Add(11, "YOUR_WX_APPID_11");
             dict.Add(12, "YOUR_WX_APPID_12");
             dict.Add(13, "YOUR_WX_APPID_13");
