@@ -116,7 +116,7 @@ namespace Game_Platform
             // IsAppStore() and IsOfficialPlatform() are false for this build.
             platformID = 67;//还没确定好platform渠道的 暂时写成cp用的渠道
             // TryGetValue overwrites platformName even on a miss, leaving it null rather than
-            // keeping "XY". Any id chosen at line 101 needs an entry in GetPlatformList.
+            // keeping "XY". Any id chosen here needs an entry in GetPlatformList.
             m_platformList.TryGetValue(platformID, out platformName);
             Debug.Log("~~~~InitSDK platformName = " + platformName);
             // Internal builds (id 0 or below) keep the default "test_channel". Other builds take
@@ -412,10 +412,10 @@ namespace Game_Platform
 		        // again.
 		        if (platformID == 28)//qq游戏大厅
 		        {
-		            Hashtable b = MiniJSON.jsonDecode(loginExt) as Hashtable;
-		            if (b != null && b.ContainsKey("state"))
+		            Hashtable extHt = MiniJSON.jsonDecode(loginExt) as Hashtable;
+		            if (extHt != null && extHt.ContainsKey("state"))
 		            {
-                        string state = b["state"].ToString();
+                        string state = extHt["state"].ToString();
                         if (state == "refresh")//当权限不够的时候会返回refresh状态的回调,此时需要自行构造openId
 		                {
 		                    return;
@@ -557,28 +557,28 @@ namespace Game_Platform
                 {
                     Logger.Log("receive payorder, msg: " + DataUtils.BytesToString(www.bytes));
 
-                    Hashtable jsonCS = DataUtils.HttpGetInfo(DataUtils.BytesToString(www.bytes));
-                    if (jsonCS != null)
+                    Hashtable httpsHt = DataUtils.HttpGetInfo(DataUtils.BytesToString(www.bytes));
+                    if (httpsHt != null)
                     {
-                        if (jsonCS.ContainsKey("code"))
+                        if (httpsHt.ContainsKey("code"))
                         {
-                            ret = int.Parse(jsonCS["code"].ToString());
+                            ret = int.Parse(httpsHt["code"].ToString());
                         }
-                        if (jsonCS.ContainsKey("order_id"))
+                        if (httpsHt.ContainsKey("order_id"))
                         {
-                            payOrder = jsonCS["order_id"].ToString();
+                            payOrder = httpsHt["order_id"].ToString();
                         }
-                        if (jsonCS.ContainsKey("order_time"))
+                        if (httpsHt.ContainsKey("order_time"))
                         {
-                            orderTime = jsonCS["order_time"].ToString();
+                            orderTime = httpsHt["order_time"].ToString();
                         }
-                        if (jsonCS.ContainsKey("orderExt1"))
+                        if (httpsHt.ContainsKey("orderExt1"))
                         {
-                            payExt1 = jsonCS["orderExt1"].ToString();
+                            payExt1 = httpsHt["orderExt1"].ToString();
                         }
-                        if (jsonCS.ContainsKey("orderExt2"))
+                        if (httpsHt.ContainsKey("orderExt2"))
                         {
-                            payExt2 = jsonCS["orderExt2"].ToString();
+                            payExt2 = httpsHt["orderExt2"].ToString();
                         }
                     }
                 }
@@ -606,12 +606,12 @@ namespace Game_Platform
                     if (go != null)
                     {
                         Logger.Log("qq pay with balance before call sdk pay");
-                        Hashtable b = MiniJSON.jsonDecode(loginExt) as Hashtable;
-                        b["orderid"] = payOrder;
-                        b["amount"] = payMoney;
-                        b["openkey"] =  loginToken;
-                        b["openid"] = platformUid;
-                        go.SendMessage("QQPayWithBalance",  MiniJSON.jsonEncode(b), SendMessageOptions.DontRequireReceiver);
+                        Hashtable extHt = MiniJSON.jsonDecode(loginExt) as Hashtable;
+                        extHt["orderid"] = payOrder;
+                        extHt["amount"] = payMoney;
+                        extHt["openkey"] =  loginToken;
+                        extHt["openid"] = platformUid;
+                        go.SendMessage("QQPayWithBalance",  MiniJSON.jsonEncode(extHt), SendMessageOptions.DontRequireReceiver);
                     }
                 }
                 else
@@ -676,12 +676,12 @@ namespace Game_Platform
                     // reached when ret is 0.
                     if (platformID == 28)//tencent qq game
                     {
-                        Hashtable b = MiniJSON.jsonDecode(loginExt) as Hashtable;
-                        b["orderid"] = payOrder;
-                        b["amount"] = payMoney;
-                        b["openkey"] = loginToken;
-                        b["openid"] = platformUid;
-                        go.SendMessage("QQPayCallback", MiniJSON.jsonEncode(b), SendMessageOptions.DontRequireReceiver);
+                        Hashtable extHt = MiniJSON.jsonDecode(loginExt) as Hashtable;
+                        extHt["orderid"] = payOrder;
+                        extHt["amount"] = payMoney;
+                        extHt["openkey"] = loginToken;
+                        extHt["openid"] = platformUid;
+                        go.SendMessage("QQPayCallback", MiniJSON.jsonEncode(extHt), SendMessageOptions.DontRequireReceiver);
                     }
                     else
                     {
@@ -877,19 +877,19 @@ namespace Game_Platform
         /// </summary>
         private void ShowNetWaiting(string tip)
         {
-            GameObject gameModel = GameObject.Find("GameModel/UIManager");
-            if (gameModel != null)
+            GameObject uiManager = GameObject.Find("GameModel/UIManager");
+            if (uiManager != null)
             {
-                gameModel.SendMessage("ShowNetWaiting", tip, SendMessageOptions.DontRequireReceiver);
+                uiManager.SendMessage("ShowNetWaiting", tip, SendMessageOptions.DontRequireReceiver);
             }
         }
 
         private void HideNetWaiting()
         {
-            GameObject gameModel = GameObject.Find("GameModel/UIManager");
-            if (gameModel != null)
+            GameObject uiManager = GameObject.Find("GameModel/UIManager");
+            if (uiManager != null)
             {
-                gameModel.SendMessage("HideNetWaiting", SendMessageOptions.DontRequireReceiver);
+                uiManager.SendMessage("HideNetWaiting", SendMessageOptions.DontRequireReceiver);
             }
         }
 
@@ -899,10 +899,10 @@ namespace Game_Platform
         /// <param name="msg"></param>
         private void Alert(string msg)
         {
-            GameObject gameModel = GameObject.Find("GameModel/UIManager");
-            if (gameModel != null)
+            GameObject uiManager = GameObject.Find("GameModel/UIManager");
+            if (uiManager != null)
             {
-                gameModel.SendMessage("AlertKnow", msg, SendMessageOptions.DontRequireReceiver);
+                uiManager.SendMessage("AlertKnow", msg, SendMessageOptions.DontRequireReceiver);
             }
       }
 
